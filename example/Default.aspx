@@ -1,4 +1,4 @@
-<%@ Page Language="C#" ContentType="text/plain" %>
+<%@ Page Language="C#" %>
 <%@ Import Namespace="MyCacheAPI" %>
 <%
     MyCache myCache = new MyCache();

@@ -3,7 +3,6 @@ using System.IO;
 using System.Web;
 using System.Web.Hosting;
 
-// Runs one request for a page of this folder, e.g. Example.exe Default.aspx "key=greeting&value=hello".
 public class Program : MarshalByRefObject
 {
     public void ProcessRequest(string page, string query)

@@ -6,7 +6,7 @@ using Xunit;
 
 public class MyCacheTests : IClassFixture<MyCacheTests.Service>
 {
-    // The stand-in service, opened in this process on the address of the example's web.config.
+    // The stand-in service, opened here on the address in example/web.config.
     public class Service : IDisposable
     {
         private readonly ServiceHost host = CacheService.Open("net.tcp://localhost:8523/CacheService");
@@ -15,6 +15,12 @@ public class MyCacheTests : IClassFixture<MyCacheTests.Service>
     }
 
     private readonly MyCache myCache;
+
+    // Mono's own exit now and then hangs or crashes: leave by Environment.Exit.
+    public static void Main(string[] args)
+    {
+        Environment.Exit(Xunit.Runner.InProc.SystemConsole.ConsoleRunner.Run(args).GetAwaiter().GetResult());
+    }
 
     public MyCacheTests()
     {
