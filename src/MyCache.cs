@@ -13,10 +13,10 @@ namespace MyCacheAPI
 
         public MyCache()
         {
-            // The local cache is static and taken from the first request's context.
+            // The local cache is static: the application's runtime cache.
             if (cache == null)
             {
-                cache = HttpContext.Current.Cache;
+                cache = HttpRuntime.Cache;
             }
         }
 
@@ -37,7 +37,7 @@ namespace MyCacheAPI
             if (priority == CacheItemPriority.Normal) { priorityString = "None"; }
 
             dependencyFilePath = dependencyFilePath == null ? string.Empty : dependencyFilePath;
-            CacheDependency cacheDependency = new CacheDependency(dependencyFilePath);
+            CacheDependency cacheDependency = dependencyFilePath == string.Empty ? null : new CacheDependency(dependencyFilePath);
             // No expiry is sent as DateTime.MaxValue and a zero sliding span.
             if (absoluteExpiration == Cache.NoAbsoluteExpiration) { absoluteExpiration = System.DateTime.MaxValue; }
             if (slidingExpiration == Cache.NoSlidingExpiration) { slidingExpiration = new System.TimeSpan(0, 0, 0); }

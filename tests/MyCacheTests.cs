@@ -24,7 +24,7 @@ public class MyCacheTests : IClassFixture<MyCacheTests.Service>
 
     public MyCacheTests()
     {
-        MyCache.cache = new Cache();
+        MyCache.cache = null;
         myCache = new MyCache();
     }
 
