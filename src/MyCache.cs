@@ -8,7 +8,7 @@ namespace MyCacheAPI
 
 	public class MyCache
 	{
-        public static System.Web.Caching.Cache cache = null;
+        public static Cache cache = null;
         public CacheServiceClient cacheService = new CacheServiceClient();
 
         public MyCache()
@@ -39,8 +39,8 @@ namespace MyCacheAPI
             dependencyFilePath = dependencyFilePath == null ? string.Empty : dependencyFilePath;
             CacheDependency cacheDependency = dependencyFilePath == string.Empty ? null : new CacheDependency(dependencyFilePath);
             // No expiry is sent as DateTime.MaxValue and a zero sliding span.
-            if (absoluteExpiration == Cache.NoAbsoluteExpiration) { absoluteExpiration = System.DateTime.MaxValue; }
-            if (slidingExpiration == Cache.NoSlidingExpiration) { slidingExpiration = new System.TimeSpan(0, 0, 0); }
+            if (absoluteExpiration == Cache.NoAbsoluteExpiration) { absoluteExpiration = DateTime.MaxValue; }
+            if (slidingExpiration == Cache.NoSlidingExpiration) { slidingExpiration = TimeSpan.Zero; }
 
             Key = this.BuildKey(Key);
             // The local entry stores the key as its value; the data itself lives only in the
