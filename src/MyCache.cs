@@ -89,8 +89,7 @@ namespace MyCacheAPI
             else
             {
                 // Without a WebFarmId setting the key is left unprefixed.
-                Key = wfId == null ? Key : string.Format("{0}_{1}", wfId, Key);
-                return Key;
+                return wfId == null ? Key : string.Format("{0}_{1}", wfId, Key);
             }
         }
 
